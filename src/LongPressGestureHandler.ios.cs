@@ -40,6 +40,8 @@ internal class LongPressGestureHandler : ILongPressGesture
         if (view.Handler?.PlatformView == null)
         {
             // sometimes rendering happens too late, HandlerChanged later covers this situation for us.
+            // Unsubscribe first, so reruns from HandlerChanged keep one subscription.
+            view.HandlerChanged -= View_HandlerChanged;
             view.HandlerChanged += View_HandlerChanged;
             return;
         }
