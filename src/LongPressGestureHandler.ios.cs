@@ -11,8 +11,8 @@ namespace WelmeBex.Maui.Gestures.LongPress;
 internal class LongPressGestureHandler : ILongPressGesture
 {
     /// <summary>
-    /// Set only once a UIView platform view is found; stays null when attaching is skipped, so
-    /// removal then does nothing.
+    /// Set only once a UIView platform view is found; stays null when attaching is skipped or
+    /// after removal, so removal then does nothing.
     /// </summary>
     private UILongPressGestureRecognizer? platformLongPressGestureRecognizer;
 
@@ -53,8 +53,9 @@ internal class LongPressGestureHandler : ILongPressGesture
             // ActivityIndicator is UIView but does not support GestureRecognizer
             return;
 
-        // Each successful call creates and attaches a new recognizer, replacing the stored
-        // reference without detaching the previous one.
+        // A later handler brings a new platform view: detach and dispose the earlier recognizer first.
+        platformLongPressGestureRecognizer?.View?.RemoveGestureRecognizer(platformLongPressGestureRecognizer);
+        platformLongPressGestureRecognizer?.Dispose();
         platformLongPressGestureRecognizer = new UILongPressGestureRecognizer(performLongPress);
         platformView.AddGestureRecognizer(platformLongPressGestureRecognizer);
     }
@@ -94,5 +95,6 @@ internal class LongPressGestureHandler : ILongPressGesture
         platformView.RemoveGestureRecognizer(platformLongPressGestureRecognizer);
         // dispose unmanaged ns object from managed code.
         platformLongPressGestureRecognizer.Dispose();
+        platformLongPressGestureRecognizer = null;
     }
 }

@@ -10,10 +10,18 @@ public class UIView
     public UIGestureRecognizer[] GestureRecognizers => gestureRecognizers.ToArray();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void AddGestureRecognizer(UIGestureRecognizer gestureRecognizer) => gestureRecognizers.Add(gestureRecognizer);
+    public void AddGestureRecognizer(UIGestureRecognizer gestureRecognizer)
+    {
+        gestureRecognizers.Add(gestureRecognizer);
+        gestureRecognizer.View = this;
+    }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void RemoveGestureRecognizer(UIGestureRecognizer gestureRecognizer) => gestureRecognizers.Remove(gestureRecognizer);
+    public void RemoveGestureRecognizer(UIGestureRecognizer gestureRecognizer)
+    {
+        if (gestureRecognizers.Remove(gestureRecognizer))
+            gestureRecognizer.View = null;
+    }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void LongPress()
@@ -31,6 +39,8 @@ public class UIActivityIndicatorView : UIView
 public class UIGestureRecognizer : IDisposable
 {
     public bool IsDisposed { get; private set; }
+
+    public UIView? View { get; internal set; }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose() => IsDisposed = true;
